@@ -1,0 +1,67 @@
+using System.Linq;
+using HarmonyLib;
+using UnityEngine;
+
+namespace ElementalOrbs.Patches;
+
+#region "Ghost warning fix"
+
+/// <summary>
+/// Keeps orb particle effects running on the placement ghost.
+/// </summary>
+[HarmonyPatch(typeof(Player))]
+public static class Ghost
+{
+    // Force light on each orb ghost right after Valheim builds / refreshes the placement ghost
+    [HarmonyPostfix]
+    [HarmonyPatch(nameof(Player.SetupPlacementGhost))]
+    private static void EnableOrbParticlesOnSetup(Player __instance)
+    {
+        EnableOrbParticles(__instance);
+    }
+
+    // Stop anything from disabling the orb ghost (including Player.Update, attacks, etc.)
+    [HarmonyPrefix]
+    [HarmonyPatch(typeof(GameObject), nameof(GameObject.SetActive))]
+    private static bool PreventOrbGhostDeactivation(GameObject __instance, bool value)
+    {
+        // This blocks SetActive(false) on every GameObject whose name starts with "eo_", not only
+        // ghosts. Returning false skips the original, so such objects stay active.
+        if (!value &&
+            __instance != null &&
+            __instance.name.StartsWith("eo_"))
+        {
+            return false;
+        }
+
+        return true; // allow all other SetActive calls
+    }
+
+    // Shared logic to turn on all orb particles in the current placement ghost
+    private static void EnableOrbParticles(Player player)
+    {
+        if (player.m_placementGhost == null) return;
+
+        // This checks the ghost's prefab name (before "(Clone)")
+        if (!player.m_placementGhost.name.StartsWith("eo_"))
+            return;
+
+        // Passing true includes inactive children, which are switched on below.
+        var systems = player.m_placementGhost.GetComponentsInChildren<ParticleSystem>(true);
+        foreach (var ps in systems)
+        {
+            if (ps.gameObject.layer != 0)
+                ps.gameObject.layer = 0; // Default layer
+
+            if (!ps.gameObject.activeSelf)
+                ps.gameObject.SetActive(true);
+
+            var emission = ps.emission;
+            emission.enabled = true;
+
+            if (!ps.isPlaying)
+                ps.Play();
+        }
+    }
+}
+#endregion
