@@ -35,8 +35,8 @@ namespace ElementalOrbs.Patches
                         amountMin: Registration.Config.AnimalsVegMin.Value,
                         amountMax: Registration.Config.AnimalsVegMax.Value,
                         dropChance: Registration.Config.AnimalsVegChance.Value,
-                        levelMultiplier: Registration.Config.AnimalsVegMultiplier.Equals(false),
-                        onePerPlayer: Registration.Config.AnimalsVegOnePerPlayer.Equals(false)
+                        levelMultiplier: Registration.Config.AnimalsVegMultiplier.Value,
+                        onePerPlayer: Registration.Config.AnimalsVegOnePerPlayer.Value
                     );
                 }
 
@@ -51,8 +51,8 @@ namespace ElementalOrbs.Patches
                         amountMin: Registration.Config.ForestMonstersMin.Value,
                         amountMax: Registration.Config.ForestMonstersMax.Value,
                         dropChance: Registration.Config.ForestMonstersChance.Value,
-                        levelMultiplier: Registration.Config.ForestMonstersMultiplier.Equals(false),
-                        onePerPlayer: Registration.Config.ForestMonstersOnePerPlayer.Equals(false)
+                        levelMultiplier: Registration.Config.ForestMonstersMultiplier.Value,
+                        onePerPlayer: Registration.Config.ForestMonstersOnePerPlayer.Value
                     );
                 }
 
@@ -67,8 +67,8 @@ namespace ElementalOrbs.Patches
                         amountMin: Registration.Config.UndeadMin.Value,
                         amountMax: Registration.Config.UndeadMax.Value,
                         dropChance: Registration.Config.UndeadChance.Value,
-                        levelMultiplier: Registration.Config.UndeadMultiplier.Equals(false),
-                        onePerPlayer: Registration.Config.UndeadOnePerPlayer.Equals(false)
+                        levelMultiplier: Registration.Config.UndeadMultiplier.Value,
+                        onePerPlayer: Registration.Config.UndeadOnePerPlayer.Value
                     );
                 }
 
@@ -83,8 +83,8 @@ namespace ElementalOrbs.Patches
                         amountMin: Registration.Config.MountainMonstersMin.Value,
                         amountMax: Registration.Config.MountainMonstersMax.Value,
                         dropChance: Registration.Config.MountainMonstersChance.Value,
-                        levelMultiplier: Registration.Config.MountainMonstersMultiplier.Equals(false),
-                        onePerPlayer: Registration.Config.MountainMonstersOnePerPlayer.Equals(false)
+                        levelMultiplier: Registration.Config.MountainMonstersMultiplier.Value,
+                        onePerPlayer: Registration.Config.MountainMonstersOnePerPlayer.Value
                     );
                 }
 
@@ -99,8 +99,8 @@ namespace ElementalOrbs.Patches
                         amountMin: Registration.Config.PlainsMonstersMin.Value,
                         amountMax: Registration.Config.PlainsMonstersMax.Value,
                         dropChance: Registration.Config.PlainsMonstersChance.Value,
-                        levelMultiplier: Registration.Config.PlainsMonstersMultiplier.Equals(false),
-                        onePerPlayer: Registration.Config.PlainsMonstersOnePerPlayer.Equals(false)
+                        levelMultiplier: Registration.Config.PlainsMonstersMultiplier.Value,
+                        onePerPlayer: Registration.Config.PlainsMonstersOnePerPlayer.Value
                     );
                 }
 
@@ -115,8 +115,8 @@ namespace ElementalOrbs.Patches
                         amountMin: Registration.Config.MistlandsMonstersMin.Value,
                         amountMax: Registration.Config.MistlandsMonstersMax.Value,
                         dropChance: Registration.Config.MistlandsMonstersChance.Value,
-                        levelMultiplier: Registration.Config.MistlandsMonstersMultiplier.Equals(false),
-                        onePerPlayer: Registration.Config.MistlandsMonstersOnePerPlayer.Equals(false)
+                        levelMultiplier: Registration.Config.MistlandsMonstersMultiplier.Value,
+                        onePerPlayer: Registration.Config.MistlandsMonstersOnePerPlayer.Value
                     );
                 }
 
@@ -133,8 +133,8 @@ namespace ElementalOrbs.Patches
                         amountMin: Registration.Config.DemonMin.Value,
                         amountMax: Registration.Config.DemonMax.Value,
                         dropChance: Registration.Config.DemonChance.Value,
-                        levelMultiplier: Registration.Config.DemonMultiplier.Equals(false),
-                        onePerPlayer: Registration.Config.DemonOnePerPlayer.Equals(false)
+                        levelMultiplier: Registration.Config.DemonMultiplier.Value,
+                        onePerPlayer: Registration.Config.DemonOnePerPlayer.Value
                     );
                 }
             }
