@@ -80,7 +80,7 @@ namespace PieceManager
 
         static PiecePrefabManager()
         {
-            Harmony harmony = new("org.bepinex.helpers.PieceManager");
+            Harmony harmony = new("PieceManager");
             harmony.Patch(AccessTools.Method(typeof(ZNetScene), "Awake"), postfix: new HarmonyMethod(typeof(PiecePrefabManager), nameof(Patch_ZNetSceneAwake)));
         }
 
@@ -139,7 +139,7 @@ namespace PieceManager
 
         static BuildPiece()
         {
-            Harmony harmony = new("org.bepinex.helpers.PieceManager");
+            Harmony harmony = new("PieceManager");
             harmony.Patch(AccessTools.Method(typeof(ObjectDB), "Awake"), postfix: new HarmonyMethod(typeof(BuildPiece), nameof(Patch_ObjectDBAwake)));
         }
 
@@ -215,7 +215,7 @@ namespace PieceManager
             }
             else if (!customCategories.TryGetValue(label, out piece.m_category))
             {
-                piece.m_category = customCategories[label] = Piece.PieceCategory.Max + customCategories.Count;
+                piece.m_category = customCategories[label] = Piece.PieceCategory.Max + 1 + customCategories.Count;
             }
 
             foreach (string tool in Tool.Tools)

@@ -111,7 +111,7 @@ namespace CreatureManager
 
         static Creature()
         {
-            Harmony harmony = new("org.bepinex.helpers.CreatureManager");
+            Harmony harmony = new("CreatureManager");
             harmony.Patch(AccessTools.Method(typeof(ZNetScene), "Awake"), postfix: new HarmonyMethod(typeof(Creature), nameof(Patch_ZNetSceneAwake)));
             harmony.Patch(AccessTools.Method(typeof(ObjectDB), "Awake"), postfix: new HarmonyMethod(typeof(Creature), nameof(Patch_ObjectDBAwake)));
         }

@@ -40,8 +40,8 @@ public class Recipe
 {
     public ItemDrop m_item;
     public CraftingStation m_craftingStation;
-    public int m_minStationLevel = 1;
-    public Piece.Requirement[] m_resources = new Piece.Requirement[0];
+    public int m_minStationLevel;
+    public Piece.Requirement[] m_resources;
 }
 
 public class Piece : MonoBehaviour

@@ -44,28 +44,28 @@ public class SpawnSystem : MonoBehaviour
 
     public class SpawnData
     {
-        public string m_name = "";
+        public string m_name;
         public GameObject m_prefab;
         public Heightmap.Biome m_biome;
-        public Heightmap.BiomeArea m_biomeArea = Heightmap.BiomeArea.Everything;
-        public int m_maxSpawned = 1;
-        public float m_spawnInterval = 4f;
-        public float m_spawnChance = 100f;
-        public string m_requiredGlobalKey = "";
+        public Heightmap.BiomeArea m_biomeArea;
+        public int m_maxSpawned;
+        public float m_spawnInterval;
+        public float m_spawnChance;
+        public string m_requiredGlobalKey;
         public List<string> m_requiredEnvironments = new();
-        public int m_groupSizeMin = 1;
-        public int m_groupSizeMax = 1;
-        public bool m_spawnAtNight = true;
-        public bool m_spawnAtDay = true;
-        public float m_minAltitude = -1000f;
-        public float m_maxAltitude = 1000f;
-        public bool m_inForest = true;
-        public bool m_outsideForest = true;
+        public int m_groupSizeMin;
+        public int m_groupSizeMax;
+        public bool m_spawnAtNight;
+        public bool m_spawnAtDay;
+        public float m_minAltitude;
+        public float m_maxAltitude;
+        public bool m_inForest;
+        public bool m_outsideForest;
         public float m_minOceanDepth;
         public float m_maxOceanDepth;
         public bool m_huntPlayer;
-        public float m_groundOffset = 0.5f;
-        public int m_maxLevel = 1;
+        public float m_groundOffset;
+        public int m_maxLevel;
     }
 }
 

@@ -90,7 +90,7 @@ namespace ItemManager
 
         static Item()
         {
-            Harmony harmony = new("org.bepinex.helpers.ItemManager");
+            Harmony harmony = new("ItemManager");
             harmony.Patch(AccessTools.Method(typeof(ZNetScene), "Awake"), postfix: new HarmonyMethod(typeof(Item), nameof(Patch_ZNetSceneAwake)));
             harmony.Patch(AccessTools.Method(typeof(ObjectDB), "Awake"), postfix: new HarmonyMethod(typeof(Item), nameof(Patch_ObjectDBAwake)));
         }
