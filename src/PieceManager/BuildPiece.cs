@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using BepInEx;
@@ -85,20 +84,12 @@ namespace PieceManager
         }
 
         /// <summary>
-        /// Loads the prefab from the bundle embedded in this assembly under the folder; it is
-        /// registered with ZNetScene when the game starts. A bundle already loaded under that name is
-        /// used again.
+        /// Loads the prefab from the plug-in's bundle, the one ItemManager loads under that name; it
+        /// is registered with ZNetScene when the game starts.
         /// </summary>
         public static GameObject RegisterPrefab(string assetBundleFileName, string prefabName, string folderName = "assets")
         {
-            AssetBundle bundle = AssetBundle.GetAllLoadedAssetBundles().FirstOrDefault(loaded => loaded.name == assetBundleFileName);
-            if (bundle == null)
-            {
-                Assembly assembly = Assembly.GetExecutingAssembly();
-                using Stream stream = assembly.GetManifestResourceStream(assembly.GetManifestResourceNames().Single(resource => resource.EndsWith($"{folderName}.{assetBundleFileName}")));
-                bundle = AssetBundle.LoadFromStream(stream);
-            }
-            GameObject prefab = bundle.LoadAsset<GameObject>(prefabName);
+            GameObject prefab = ItemManager.PrefabManager.RegisterAssetBundle(assetBundleFileName, folderName).LoadAsset<GameObject>(prefabName);
             piecePrefabs.Add(prefab);
             return prefab;
         }
