@@ -18,7 +18,7 @@ namespace Example
             new GameObject("_ZNetScene").AddComponent<ZNetScene>();
             new GameObject("_ObjectDB").AddComponent<ObjectDB>();
             new GameObject("_AudioMan").AddComponent<AudioMan>();
-            return new GameObject("Player").AddComponent<Player>();
+            return Player.m_localPlayer = new GameObject("Player").AddComponent<Player>();
         }
 
         public static GameObject Spawn(Character.Faction faction)

@@ -12,6 +12,7 @@ namespace ElementalOrbs.Tests
         public void AnOrbGhostKeepsItsParticlesOnAndStaysActive()
         {
             Player player = Game.Player;
+            player.m_buildPieces = Hammer();
             player.m_selectedPiece = Game.Prefab("eo_fire_low").GetComponent<Piece>();
             player.SetupPlacementGhost();
             GameObject ghost = player.m_placementGhost;
@@ -20,6 +21,25 @@ namespace ElementalOrbs.Tests
             ParticleSystem particles = Assert.Single(ghost.GetComponentsInChildren<ParticleSystem>(true));
             Assert.Equal((true, 0, true, true), (ghost.activeSelf, particles.gameObject.layer, particles.emission.enabled, particles.isPlaying));
         }
+
+        [Fact]
+        public void OtherOrbObjectsAndTheGhostAfterBuildingCanBeHidden()
+        {
+            Player player = Game.Player;
+            player.m_buildPieces = Hammer();
+            player.m_selectedPiece = Game.Prefab("eo_fire_low").GetComponent<Piece>();
+            player.SetupPlacementGhost();
+            GameObject placed = UnityEngine.Object.Instantiate(Game.Prefab("eo_fire_low"));
+            placed.SetActive(false);
+            Assert.False(placed.activeSelf);
+
+            player.m_buildPieces = null;
+            player.m_placementGhost.SetActive(false);
+            Assert.False(player.m_placementGhost.activeSelf);
+        }
+
+        private static PieceTable Hammer() =>
+            ObjectDB.instance.GetItemPrefab("eo_hammer").GetComponent<ItemDrop>().m_itemData.m_shared.m_buildPieces;
 
         [Fact]
         public void AnotherGhostIsLeftAsTheGameMakesIt()

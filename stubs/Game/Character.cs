@@ -35,6 +35,10 @@ public class Player : Humanoid
 {
     private const int ghostLayer = 13;
 
+    public static Player m_localPlayer;
+
+    // The tool's pieces while the player builds; null otherwise.
+    public PieceTable m_buildPieces;
     public Piece m_selectedPiece;
     public GameObject m_placementGhost;
 
@@ -57,6 +61,8 @@ public class Player : Humanoid
             particles.Stop();
         }
     }
+
+    public bool InPlaceMode() => m_buildPieces != null;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetControls(Vector3 movedir, bool attack, bool attackHold, bool secondaryAttack, bool block, bool blockHold, bool jump, bool crouch, bool run, bool autoRun)

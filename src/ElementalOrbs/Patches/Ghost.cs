@@ -25,11 +25,14 @@ public static class Ghost
     [HarmonyPatch(typeof(GameObject), nameof(GameObject.SetActive))]
     private static bool PreventOrbGhostDeactivation(GameObject __instance, bool value)
     {
-        // This blocks SetActive(false) on every GameObject whose name starts with "eo_", not only
-        // ghosts. Returning false skips the original, so such objects stay active.
+        // This blocks SetActive(false) on the local player's "eo_" placement ghost while building.
+        // Returning false skips the original, so the ghost stays active.
         if (!value &&
             __instance != null &&
-            __instance.name.StartsWith("eo_"))
+            __instance.name.StartsWith("eo_") &&
+            Player.m_localPlayer != null &&
+            Player.m_localPlayer.InPlaceMode() &&
+            __instance == Player.m_localPlayer.m_placementGhost)
         {
             return false;
         }
