@@ -4,8 +4,6 @@ using UnityEngine;
 
 namespace ElementalOrbs.Patches;
 
-#region "Ghost warning fix"
-
 /// <summary>
 /// Keeps orb particle effects running on the placement ghost.
 /// </summary>
@@ -67,4 +65,3 @@ public static class Ghost
         }
     }
 }
-#endregion
