@@ -13,8 +13,7 @@ namespace ElementalOrbs.Utils
         {
             var creatureName = creature.Prefab.GetComponent<Character>().m_name;
             // Trim removes surrounding whitespace so that the config section name stays stable.
-            string localized = Localization.instance.Localize(creatureName).Trim();
-            return localized;
+            return Localization.instance.Localize(creatureName).Trim();
         }
     }
 }
