@@ -10,7 +10,7 @@ namespace ElementalOrbs.Registration
     public static class Piece
     {
 
-        // Lowindensity Pieces
+        // Low-intensity pieces
         public static PieceManager.BuildPiece FireLow { get; private set; }
         public static PieceManager.BuildPiece WaterLow { get; private set; }
         public static PieceManager.BuildPiece FrostLow { get; private set; }
@@ -27,7 +27,7 @@ namespace ElementalOrbs.Registration
         public static PieceManager.BuildPiece CrimsonLow { get; private set; }
         public static PieceManager.BuildPiece VoidLow { get; private set; }
 
-        // Highintensity Pieces
+        // High-intensity pieces
         public static PieceManager.BuildPiece FireHigh { get; private set; }
         public static PieceManager.BuildPiece WaterHigh { get; private set; }
         public static PieceManager.BuildPiece FrostHigh { get; private set; }
